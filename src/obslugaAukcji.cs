@@ -270,7 +270,7 @@ namespace auctionfinder
 												// its id and its portal match an entry in
 												// auctionList. The same id on another portal is
 												// still treated as new.
-												if (ob.id_aukcji==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+												if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
 											}										
 										}else actionfound=true;
 										}else actionfound=true;
@@ -487,7 +487,7 @@ namespace auctionfinder
 										for (int a=0;a<f1.auctionList.Count ;a++		)
 										{
 											ob = (auctionObj) f1.auctionList[a];
-											if (ob.id_aukcji==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+											if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
 										}										
 									}else actionfound=true;
 									}else actionfound=true;
@@ -666,7 +666,7 @@ namespace auctionfinder
 										for (int a=0;a<f1.auctionList.Count ;a++		)
 										{
 											ob = (auctionObj) f1.auctionList[a];
-											if (ob.id_aukcji==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+											if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
 										}										
 									}else actionfound=true;
 									}else actionfound=true;
@@ -816,7 +816,7 @@ namespace auctionfinder
 											for (int a=0;a<f1.auctionList.Count ;a++		)
 											{
 												ob = (auctionObj) f1.auctionList[a];
-												if (ob.id_aukcji==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+												if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
 											}										
 										}else actionfound=true;
 										}else actionfound=true;
@@ -997,7 +997,7 @@ namespace auctionfinder
 											for (int a=0;a<f1.auctionList.Count ;a++		)
 											{
 												ob = (auctionObj) f1.auctionList[a];
-												if (ob.id_aukcji==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+												if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
 											}										
 										}else actionfound=true;
 										}else actionfound=true;
@@ -1189,7 +1189,7 @@ namespace auctionfinder
 										for (int a=0;a<f1.auctionList.Count ;a++		)
 										{
 											ob = (auctionObj) f1.auctionList[a];
-											if (ob.id_aukcji==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+											if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
 										}										
 									}else actionfound=true;
 									}else actionfound=true;
@@ -1264,7 +1264,7 @@ namespace auctionfinder
 				// there are no photos.
 				if (ob.photos!=null && ob.photos.Count>0)zdjecie=Convert.ToString(ob.photos[ob.photos.Count-1]);
 				//dopisujemy aukcje
-				line+=ob.id_aukcji+"###"+ob.link+"###"+zdjecie+"###"+ob.tytul+"###"+ob.user_id+"###"+ob.cena+"###"+ob.cena_z_dostawa+"###"+ob.addinfo+"###"+ob.portal.id+"###"+ob.visible+"###"+ob.time_to_end+"###"+ob.purchased_items+"\n";
+				line+=ob.AuctionId+"###"+ob.Link+"###"+zdjecie+"###"+ob.tytul+"###"+ob.user_id+"###"+ob.Price+"###"+ob.cena_z_dostawa+"###"+ob.addinfo+"###"+ob.portal.id+"###"+ob.visible+"###"+ob.time_to_end+"###"+ob.purchased_items+"\n";
 			}
 			//zapis
 			sw.Write(line);
@@ -1292,7 +1292,7 @@ namespace auctionfinder
 			string line="";
 			zdjecie="";
 			if (ao.photos!=null && ao.photos.Count>0)zdjecie=Convert.ToString(ao.photos[ao.photos.Count-1]);
-			line =ao.id_aukcji+"###"+ao.link+"###"+zdjecie+"###"+ao.tytul+"###"+ao.user_id+"###"+ao.cena+"###"+ao.cena_z_dostawa+"###"+ao.addinfo+"###"+ao.portal.id+"###"+ao.visible+"###"+ao.time_to_end+"###"+ao.purchased_items+"\n";
+			line =ao.AuctionId+"###"+ao.Link+"###"+zdjecie+"###"+ao.tytul+"###"+ao.user_id+"###"+ao.Price+"###"+ao.cena_z_dostawa+"###"+ao.addinfo+"###"+ao.portal.id+"###"+ao.visible+"###"+ao.time_to_end+"###"+ao.purchased_items+"\n";
 
 			//zapis
 			sw.Write(line);
