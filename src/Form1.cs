@@ -90,6 +90,7 @@ namespace auctionfinder
                 foreach (string line in File.ReadAllLines(tasksPath))
                 {
                     if (line == "") continue;
+                    if (!about.PRO && _OPERACJE_.Count >= about.noProLimit) break;
                     operacja o = new operacja();
                     o.setFromLine(line);
                     _OPERACJE_.Add(o);
@@ -124,6 +125,12 @@ namespace auctionfinder
         public void addText(string txt, bool ex)
         {
             if (ex && about.pokazujwyjatkisystemowe != "true") return;
+            // Under Mono a control touched from the search thread can hang the window.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string, bool>(addText), txt, ex);
+                return;
+            }
             textBox12.AppendText(DateTime.Now.ToString("HH:mm:ss") + " " + txt + Environment.NewLine);
         }
 
@@ -149,10 +156,16 @@ namespace auctionfinder
         }
 
         /// <summary>
-        /// Called from the search thread after new listings; type is "" or "Blocked".
+        /// Called from the search thread after new listings; type is "" or "Blocked". It runs on
+        /// the window's own thread.
         /// </summary>
         public void auctionFinderNotify(string pom, string type)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string, string>(auctionFinderNotify), pom, type);
+                return;
+            }
             button10.Text = about.jezyk[225] + " (" + Convert.ToString(visibleElementCount()) + ")";
             if (type != "") addText(getParamFromLine("etykieta", pom) + ": " + type, false);
 
@@ -170,11 +183,7 @@ namespace auctionfinder
             }
 
             string powiadom = getParamFromLine("aukcja_powiadom", pom);
-            if (powiadom == "popup" || powiadom == "popup compact")
-            {
-                if (InvokeRequired) Invoke(new Action<string>(showPopup), powiadom);
-                else showPopup(powiadom);
-            }
+            if (powiadom == "popup" || powiadom == "popup compact") showPopup(powiadom);
         }
 
         private void showPopup(string type)

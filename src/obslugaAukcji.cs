@@ -381,7 +381,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -566,7 +566,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -736,7 +736,7 @@ namespace auctionfinder
 						if (stro>1)
 						{
 							 //parametry URL
-							 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{page}",Convert.ToString(stro));
+							 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 							 //zapytanie po strone
 							 inPageVar = f1.getUrlContent(search_url);		 
 							 f1.addText(search_url,false);		 
@@ -894,7 +894,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -1070,7 +1070,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
