@@ -42,7 +42,7 @@ namespace auctionfinder
         /// Puts each tagged field on its own line, ending at its closing tag.
         /// "&lt;a&gt;1&lt;/a&gt;&lt;b&gt;2&lt;/b&gt;" becomes
         /// "&lt;a&gt;1&lt;/a&gt;\n&lt;b&gt;2&lt;/b&gt;\n". Text after the last closing tag is not
-        /// shown.
+        /// shown; a "&lt;/" with no "&gt;" after it takes the rest of the text as its line.
         /// </summary>
         public void convertToEdit(string txt)
         {
@@ -52,6 +52,7 @@ namespace auctionfinder
             {
                 int ss = txt.IndexOf("</", start);
                 int ee = txt.IndexOf(">", ss);
+                if (ee < 0) ee = txt.Length - 1;
                 richTextBox1.AppendText(txt.Substring(start, ee + 1 - start) + "\n");
 
                 start = ee + 1;
@@ -127,9 +128,9 @@ namespace auctionfinder
         {
             string zmiennaA = "";
 
-            // The last entry is skipped. convertToEdit ends every line with a newline, so that
-            // entry is the empty text after it. Lines are joined back with no separator.
-            for (int i = 0; i < richTextBox1.Lines.Length - 1; i++)
+            // Empty lines, such as the one after the newline that convertToEdit ends every line
+            // with, are skipped. Lines are joined back with no separator.
+            for (int i = 0; i < richTextBox1.Lines.Length; i++)
             {
                 if(richTextBox1.Lines[i]!="")
                 zmiennaA += richTextBox1.Lines[i];

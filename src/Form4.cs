@@ -76,6 +76,7 @@ namespace auctionfinder
 
             timer = new System.Timers.Timer();
                 timer.Elapsed += new System.Timers.ElapsedEventHandler(autoReload);
+                timer.SynchronizingObject = this;
                 timer.Interval = 5000;
                 if (about.autoreloadpopup == "true")
                 {
@@ -117,9 +118,9 @@ namespace auctionfinder
 
             }
           
-            catch
+            catch (Exception ex)
             {
-                //po prostu olej bledy;)
+                MainForm.addText(ex.ToString(), true);
             }
 
 
@@ -312,14 +313,22 @@ namespace auctionfinder
 
         public static void OpenWebsite(string url)
         {
-            System.Diagnostics.Process.Start(GetDefaultBrowserPath(), url);
+            string browser = GetDefaultBrowserPath();
+            if (browser == null) System.Diagnostics.Process.Start(url);
+            else System.Diagnostics.Process.Start(browser, url);
         }
 
+        /// <summary>
+        /// The quoted program of the http open command, or null when there is no such command.
+        /// </summary>
         private static string GetDefaultBrowserPath()
         {
             string urlAssociation = @"http\shell\open\command";
-            RegistryKey browserPathKey = Registry.ClassesRoot.OpenSubKey(urlAssociation, false);
-            return ((string)browserPathKey.GetValue(null, null)).Split('"')[1];
+            using (RegistryKey browserPathKey = Registry.ClassesRoot.OpenSubKey(urlAssociation, false))
+            {
+                string[] command = browserPathKey == null ? new string[0] : Convert.ToString(browserPathKey.GetValue(null, "")).Split('"');
+                return command.Length > 1 ? command[1] : null;
+            }
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -585,12 +594,13 @@ namespace auctionfinder
                         MatchedAuction.visible = true;
                         MainForm.auctionList[i] = MatchedAuction;
 
-                        MainForm.ukryteAukcje.RemoveAt(MainForm.ukryteAukcje.Count - 1);
+                        MainForm.ukryteAukcje.Remove(MatchedAuction);
                     }
 
 
 
                 }
+                MainForm.ukryteAukcje.Remove(CurrentAuction);
                 MainForm.aukcjeHTML = MainForm.getAuctionHtml("htmlForPopup", template);
 
                 webBrowser1.DocumentText = MainForm.aukcjeHTML;
@@ -695,8 +705,9 @@ namespace auctionfinder
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -71,12 +71,10 @@ namespace auctionfinder
       // Must be called before the first form is created so controls use visual styles.
       Application.EnableVisualStyles();
      
-      // Blocks until the message loop ends, so the next line only runs after the program is
-      // closing.
-      Application.Run(new About());
-     
-
       About.arguments = args;
+
+      // Blocks until the message loop ends.
+      Application.Run(new About());
     }
 
     /// <summary>
@@ -300,20 +298,21 @@ namespace auctionfinder
       try
       {
         // The file name comes from the "lang" setting, so a different language is picked by
-        // changing that key. The reader is left open when the method returns.
-        System.IO.StreamReader file = new System.IO.StreamReader(lang_txt);
-
-        string line = file.ReadLine();
-
-        // Lines are stored from index 1, so jezyk[n] is line n of the file and jezyk[0] is always
-        // null. With 500 slots, at most 499 lines fit.
-        int i = 0;
-        while (line != null)
+        // changing that key.
+        using (System.IO.StreamReader file = new System.IO.StreamReader(lang_txt))
         {
-          i++;
-          this.jezyk[i] = line;
+          string line = file.ReadLine();
 
-          line = file.ReadLine();
+          // Lines are stored from index 1, so jezyk[n] is line n of the file and jezyk[0] is
+          // always null. With 500 slots, at most 499 lines fit.
+          int i = 0;
+          while (line != null)
+          {
+            i++;
+            this.jezyk[i] = line;
+
+            line = file.ReadLine();
+          }
         }
       } catch(Exception ex)
       {

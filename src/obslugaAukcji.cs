@@ -304,11 +304,11 @@ namespace auctionfinder
 							// added at least one new listing.
 							if (foundNewAction)f1.auctionFinderNotify(pom,"");
 
-							// Paging stops once the page number passes count_all. Otherwise the
+							// Paging stops at page count_all, the last page. Otherwise the
 							// loop waits a random time before the next request. A count_all that
 							// is not a number, or is beyond the Int16 range, throws here and is
 							// not caught inside this method.
-							if (Convert.ToInt16(count_all)<stro)
+							if (Convert.ToInt16(count_all)<=stro)
 							{
 								break;
 							}else
@@ -1235,8 +1235,7 @@ namespace auctionfinder
 
 	/// <summary>
 	/// Rewrites the whole local file from auctionList. The file is first created empty, or
-	/// truncated, and then every listing is written in one pass. Any error is swallowed, so a
-	/// failed save leaves no trace in the log.
+	/// truncated, and then every listing is written in one pass. An error goes to the log.
 	/// </summary>
 	public void saveDB(){
 		 //save in file
@@ -1249,35 +1248,36 @@ namespace auctionfinder
 			// empty file.
 			using (fs = File.Create(f1.dbPath)){}
 			fs.Close();
-			fs = new System.IO.FileStream(f1.dbPath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
-
+			using (fs = new System.IO.FileStream(f1.dbPath, System.IO.FileMode.Append, System.IO.FileAccess.Write))
 			//stream writer
-			sw = new StreamWriter(fs);
-			string line="";
-			zdjecie="";
-			//petla
-			for (int a=0;a<f1.auctionList.Count ;a++ )
+			using (sw = new StreamWriter(fs))
 			{
-				ob = (auctionObj) f1.auctionList[a];
+				string line="";
 				zdjecie="";
-				// Only the last photo URL of each listing is stored, and the field is empty when
-				// there are no photos.
-				if (ob.photos!=null && ob.photos.Count>0)zdjecie=Convert.ToString(ob.photos[ob.photos.Count-1]);
-				//dopisujemy aukcje
-				line+=ob.AuctionId+"###"+ob.Link+"###"+zdjecie+"###"+ob.tytul+"###"+ob.user_id+"###"+ob.Price+"###"+ob.cena_z_dostawa+"###"+ob.addinfo+"###"+ob.portal.id+"###"+ob.visible+"###"+ob.time_to_end+"###"+ob.purchased_items+"\n";
+				//petla
+				for (int a=0;a<f1.auctionList.Count ;a++ )
+				{
+					ob = (auctionObj) f1.auctionList[a];
+					zdjecie="";
+					// Only the last photo URL of each listing is stored, and the field is empty when
+					// there are no photos.
+					if (ob.photos!=null && ob.photos.Count>0)zdjecie=Convert.ToString(ob.photos[ob.photos.Count-1]);
+					//dopisujemy aukcje
+					line+=ob.AuctionId+"###"+ob.Link+"###"+zdjecie+"###"+ob.tytul+"###"+ob.user_id+"###"+ob.Price+"###"+ob.cena_z_dostawa+"###"+ob.addinfo+"###"+ob.portal.id+"###"+ob.visible+"###"+ob.time_to_end+"###"+ob.purchased_items+"\n";
+				}
+				//zapis
+				sw.Write(line);
+				//zamkniecie uchwytu
+				sw.Close();						
+				fs.Close();			
 			}
-			//zapis
-			sw.Write(line);
-			//zamkniecie uchwytu
-			sw.Close();						
-			fs.Close();			
-		}catch(Exception){}
+		}catch(Exception e){f1.addText(e.Message,false);}
 	}
 
 
 	/// <summary>
 	/// Appends one listing to the local file, creating the file first if it does not exist. It uses
-	/// the same twelve-field "###" format as saveDB, and errors are swallowed.
+	/// the same twelve-field "###" format as saveDB, and an error goes to the log.
 	/// </summary>
 	public void addToDB(auctionObj ao)
 	{
@@ -1285,21 +1285,22 @@ namespace auctionfinder
 		try
 		{
 			if (!File.Exists(f1.dbPath)) {using (fs = File.Create(f1.dbPath)){}}
-			fs = new System.IO.FileStream(f1.dbPath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
-
+			using (fs = new System.IO.FileStream(f1.dbPath, System.IO.FileMode.Append, System.IO.FileAccess.Write))
 			//stream writer
-			sw = new StreamWriter(fs);
-			string line="";
-			zdjecie="";
-			if (ao.photos!=null && ao.photos.Count>0)zdjecie=Convert.ToString(ao.photos[ao.photos.Count-1]);
-			line =ao.AuctionId+"###"+ao.Link+"###"+zdjecie+"###"+ao.tytul+"###"+ao.user_id+"###"+ao.Price+"###"+ao.cena_z_dostawa+"###"+ao.addinfo+"###"+ao.portal.id+"###"+ao.visible+"###"+ao.time_to_end+"###"+ao.purchased_items+"\n";
+			using (sw = new StreamWriter(fs))
+			{
+				string line="";
+				zdjecie="";
+				if (ao.photos!=null && ao.photos.Count>0)zdjecie=Convert.ToString(ao.photos[ao.photos.Count-1]);
+				line =ao.AuctionId+"###"+ao.Link+"###"+zdjecie+"###"+ao.tytul+"###"+ao.user_id+"###"+ao.Price+"###"+ao.cena_z_dostawa+"###"+ao.addinfo+"###"+ao.portal.id+"###"+ao.visible+"###"+ao.time_to_end+"###"+ao.purchased_items+"\n";
 
-			//zapis
-			sw.Write(line);
-			//zamkniecie uchwytu
-			sw.Close();						
-			fs.Close();
-		}catch(Exception){}
+				//zapis
+				sw.Write(line);
+				//zamkniecie uchwytu
+				sw.Close();						
+				fs.Close();
+			}
+		}catch(Exception e){f1.addText(e.Message,false);}
 	}
 
 

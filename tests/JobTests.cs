@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using auctionfinder;
 using Xunit;
@@ -72,6 +73,13 @@ namespace auctionfinder.Tests
                 Assert.Equal("bicycles", o.etykieta);
                 Assert.Equal("rower miejski", o.aukcja_szukana_fraza);
                 Assert.Equal("bicycles", f1.listBox1.Items[0]);
+
+                // The text's last newline deleted: the last line is still saved.
+                Edit unterminated = new Edit(f1, o.getLine(), about);
+                box = App.Get<RichTextBox>(unterminated, "richTextBox1");
+                box.Text = box.Text.TrimEnd('\n').Replace(">0</aukcja_czas_do>", ">9</aukcja_czas_do>");
+                App.Click(unterminated, "uiButton2_Click");
+                Assert.Equal("9", ((operacja)f1._OPERACJE_[0]).aukcja_czas_do);
             }
         }
 
@@ -112,6 +120,13 @@ namespace auctionfinder.Tests
                 Form4 popup = new Form4(about, f1, "popup");
                 popup.Show();
                 auctionObj rower = (auctionObj)f1.auctionList[0];
+
+                // The auto reload touches the page, so it runs on the window's thread.
+                int reloadThread = 0;
+                popup.timer.Elapsed += (s, e) => reloadThread = Thread.CurrentThread.ManagedThreadId;
+                popup.timer.Interval = 50;
+                for (DateTime end = DateTime.Now.AddSeconds(5); reloadThread == 0 && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, reloadThread);
 
                 popup.hideElement("61", "allegro.pl");
                 Assert.False(rower.visible);

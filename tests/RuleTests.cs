@@ -1,5 +1,7 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using auctionfinder;
 using Xunit;
 
@@ -103,14 +105,14 @@ namespace auctionfinder.Tests
         }
 
         [Fact]
-        public void AllegroStopsPastItsPageCountAndRecordsABlockedPage()
+        public void AllegroStopsAtItsPageCountAndRecordsABlockedPage()
         {
             using (Pages pages = new Pages())
             using (Form1 f1 = new Form1(App.Fresh()))
             {
-                pages.Content["/a?p=1"] = App.AllegroPage(1, App.Article("1", "a", "1"));
-                pages.Content["/a?p=2"] = App.AllegroPage(1, App.Article("2", "b", "1"));
-                pages.Content["/a?p=3"] = App.AllegroPage(1, App.Article("3", "c", "1"));
+                pages.Content["/a?p=1"] = App.AllegroPage(2, App.Article("1", "a", "1"));
+                pages.Content["/a?p=2"] = App.AllegroPage(2, App.Article("2", "b", "1"));
+                pages.Content["/a?p=3"] = App.AllegroPage(2, App.Article("3", "c", "1"));
                 Search(f1, App.Task(0, pages.Url + "/a?p={page}", pages: "5"));
                 Assert.Equal(new[] { "/a?p=1", "/a?p=2" }, pages.Requests);
 
@@ -120,6 +122,27 @@ namespace auctionfinder.Tests
                 auctionObj blocked = (auctionObj)Assert.Single(f1.auctionList);
                 Assert.Equal(new[] { "blocked", "Search blocked by the portal" }, new[] { blocked.AuctionId, blocked.tytul });
                 Assert.Contains("bikes: Blocked", App.Log(f1));
+            }
+        }
+
+        [Fact]
+        public void DefaultBrowserIsTheQuotedProgramOfTheHttpOpenCommandOrNone()
+        {
+            MethodInfo browser = typeof(Form4).GetMethod("GetDefaultBrowserPath", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Null(browser.Invoke(null, null));
+            try
+            {
+                using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(@"http\shell\open\command"))
+                {
+                    key.SetValue(null, @"C:\browser.exe %1");
+                    Assert.Null(browser.Invoke(null, null));
+                    key.SetValue(null, "\"C:\\Program Files\\browser.exe\" -- \"%1\"");
+                    Assert.Equal(@"C:\Program Files\browser.exe", browser.Invoke(null, null));
+                }
+            }
+            finally
+            {
+                Registry.ClassesRoot.DeleteSubKeyTree("http");
             }
         }
 
