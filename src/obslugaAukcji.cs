@@ -1267,9 +1267,6 @@ namespace auctionfinder
 				}
 				//zapis
 				sw.Write(line);
-				//zamkniecie uchwytu
-				sw.Close();						
-				fs.Close();			
 			}
 		}catch(Exception e){f1.addText(e.Message,false);}
 	}
@@ -1296,9 +1293,6 @@ namespace auctionfinder
 
 				//zapis
 				sw.Write(line);
-				//zamkniecie uchwytu
-				sw.Close();						
-				fs.Close();
 			}
 		}catch(Exception e){f1.addText(e.Message,false);}
 	}
