@@ -102,14 +102,22 @@ namespace auctionfinder.Tests
         public static void Run(Form1 f1)
         {
             Click(f1, "button4_Click");
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (f1.searchThread.IsAlive && DateTime.Now < end)
+            PumpUntil(() => !f1.searchThread.IsAlive, 30);
+            Application.DoEvents();
+            Assert.False(f1.searchThread.IsAlive);
+        }
+
+        /// <summary>
+        /// The window's messages until done is true, or for at most the given seconds.
+        /// </summary>
+        public static void PumpUntil(Func<bool> done, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            Application.DoEvents();
-            Assert.False(f1.searchThread.IsAlive);
         }
 
         public static string Article(string id, string title, string price)

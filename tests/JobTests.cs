@@ -125,7 +125,7 @@ namespace auctionfinder.Tests
                 int reloadThread = 0;
                 popup.timer.Elapsed += (s, e) => reloadThread = Thread.CurrentThread.ManagedThreadId;
                 popup.timer.Interval = 50;
-                for (DateTime end = DateTime.Now.AddSeconds(5); reloadThread == 0 && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+                App.PumpUntil(() => reloadThread != 0, 5);
                 Assert.Equal(Thread.CurrentThread.ManagedThreadId, reloadThread);
 
                 popup.hideElement("61", "allegro.pl");
