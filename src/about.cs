@@ -43,11 +43,9 @@ namespace auctionfinder
         this.PRO = false;
         InitializeComponent();
 
-        // Indexes 0 and 1 depend on the order in which the domain has loaded its assemblies.
+        // Index 1 depends on the order in which the domain has loaded its assemblies.
         this.myAssemblies = Thread.GetDomain().GetAssemblies();
-        string v1 = this.myAssemblies[1].GetName().Version.ToString();
-        int v2 = this.myAssemblies[0].GetName().Version.Minor;
-        int v3 = this.myAssemblies[0].GetName().Version.Build;
+        string version = this.myAssemblies[1].GetName().Version.ToString();
 
 
 
@@ -56,7 +54,7 @@ namespace auctionfinder
         this.getINIDane();
 
         // If jezyk[1] is null, the concatenation treats it as empty, so this line does not throw.
-        this.ver = this.jezyk[1] + " v.: " + v1 + " beta ";
+        this.ver = this.jezyk[1] + " v.: " + version + " beta ";
       }
       catch (Exception)
       {
@@ -191,11 +189,10 @@ namespace auctionfinder
     /// </summary>
     public string PrivGetString(string Section, string EntryName, string filename)
     {
-      string MyString = "";
       // The capacity and nSize must match so the API never writes past the buffer. Longer values
       // are cut to fit.
-      StringBuilder temp = new StringBuilder(MyString, 999999);
-      int i = About.GetPrivateProfileStringA(Section, EntryName, "", temp, 999999, filename);
+      StringBuilder temp = new StringBuilder(999999);
+      int i = About.GetPrivateProfileStringA(Section, EntryName, "", temp, temp.Capacity, filename);
       if (i != 0)
         return temp.ToString();
       else

@@ -39,7 +39,6 @@ namespace auctionfinder
         {
             string zmienna;
             string zmienna_zwr;
-            string appzminna;
             int start;
             int idx;
             char tchar;
