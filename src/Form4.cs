@@ -141,7 +141,7 @@ namespace auctionfinder
 
                         this.Location = new Point(MainForm.f4x, MainForm.f4y);
                     }
-                    else this.Location = new Point(Convert.ToInt32((Screen.PrimaryScreen.Bounds.Width - 980) / 2), Convert.ToInt32((Screen.PrimaryScreen.Bounds.Height - 651 )/ 2));
+                    else this.Location = new Point((Screen.PrimaryScreen.Bounds.Width - 980) / 2, (Screen.PrimaryScreen.Bounds.Height - 651 )/ 2);
 
                 }
 
@@ -163,7 +163,7 @@ namespace auctionfinder
                             this.Width = 320;
                             this.Height = 600;
                         }
-                        this.Location = new Point(Convert.ToInt32(Screen.PrimaryScreen.Bounds.Width - 320), Convert.ToInt32(Screen.PrimaryScreen.Bounds.Height - 635));
+                        this.Location = new Point(Screen.PrimaryScreen.Bounds.Width - 320, Screen.PrimaryScreen.Bounds.Height - 635);
 
 
                     }
@@ -298,13 +298,10 @@ namespace auctionfinder
 
         private void webBrowser1_NewWindow(object sender, CancelEventArgs e)
         {
-            WebBrowser control;
-            control = (WebBrowser)sender;
+            WebBrowser control = (WebBrowser)sender;
 
             e.Cancel = true;
-            OpenWebsite(control.StatusText.ToString());
-
-            control = null;
+            OpenWebsite(control.StatusText);
         }
 
 
@@ -420,7 +417,7 @@ namespace auctionfinder
 
 
             button1.Location = new Point(button1.Location.X, this.Height - 102);
-            uiButton1.Location = new Point((this.Width / 2) - (uiButton1.Width / 2), this.Height - 102); ;
+            uiButton1.Location = new Point((this.Width / 2) - (uiButton1.Width / 2), this.Height - 102);
             button2.Location = new Point(this.Width - 217, this.Height - 102);
 
             label2.Location = new Point(this.Width - 208, this.Height - 126);
@@ -459,7 +456,7 @@ namespace auctionfinder
 
 
                     button1.Location = new Point(button1.Location.X, this.Height - 102);
-                    uiButton1.Location = new Point((this.Width / 2) - (uiButton1.Width / 2), this.Height - 102); ;
+                    uiButton1.Location = new Point((this.Width / 2) - (uiButton1.Width / 2), this.Height - 102);
                     button2.Location = new Point(this.Width - 217, this.Height - 102);
 
                     label2.Location = new Point(this.Width - 208, this.Height - 126);
@@ -636,16 +633,11 @@ namespace auctionfinder
                 regex = new Regex(@"<iframe(.*?)</iframe>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 matches = regex.Matches(html);
 
-                Match m;
-                string s;
                 if (matches.Count > 0)
                 {
-                    foreach (Object o in matches)
+                    foreach (Match m in matches)
                     {
-                        m = (Match)o;
-                        s = m.Value;
-
-                        html = html.Replace(s, "");
+                        html = html.Replace(m.Value, "");
                     }
                 }
 
@@ -656,12 +648,9 @@ namespace auctionfinder
                     matches = regex.Matches(html);
                     if (matches.Count > 0)
                     {
-                        foreach (Object o in matches)
+                        foreach (Match m in matches)
                         {
-                            m = (Match)o;
-                            s = m.Value;
-
-                            html = html.Replace(s, "");
+                            html = html.Replace(m.Value, "");
                         }
                     }
 
@@ -669,12 +658,9 @@ namespace auctionfinder
                     matches = regex.Matches(html);
                     if (matches.Count > 0)
                     {
-                        foreach (Object o in matches)
+                        foreach (Match m in matches)
                         {
-                            m = (Match)o;
-                            s = m.Value;
-
-                            html = html.Replace(s, "");
+                            html = html.Replace(m.Value, "");
                         }
                     }
 
