@@ -314,7 +314,7 @@ namespace auctionfinder
 							}else
 							{
 									//sleep random time
-									int sleeptime = Convert.ToInt32(f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom))));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
 									f1.addText(about.jezyk[181]+": "+Convert.ToString(sleeptime)+" "+about.jezyk[38],false);
 									System.Threading.Thread.Sleep(sleeptime);
 							}
@@ -520,9 +520,9 @@ namespace auctionfinder
 							if (pag>1)
 							{
 									//sleep random time
-									double sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
-									System.Threading.Thread.Sleep(Convert.ToInt32(sleeptime));
+									System.Threading.Thread.Sleep(sleeptime);
 							}
 						}else
 						{
@@ -696,9 +696,9 @@ namespace auctionfinder
 							if (pag>1)
 							{
 									//sleep random time
-									double sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
-									System.Threading.Thread.Sleep(Convert.ToInt32(sleeptime));
+									System.Threading.Thread.Sleep(sleeptime);
 							}
 						}else
 						{
@@ -844,9 +844,9 @@ namespace auctionfinder
 								if (pag>1)
 								{
 										//sleep random time
-										double sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+										int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
 										f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
-										System.Threading.Thread.Sleep(Convert.ToInt32(sleeptime));
+										System.Threading.Thread.Sleep(sleeptime);
 								}
 							}else
 							{
@@ -1025,9 +1025,9 @@ namespace auctionfinder
 							if (pag>1)
 							{
 									//sleep random time
-									double sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
-									System.Threading.Thread.Sleep(Convert.ToInt32(sleeptime));
+									System.Threading.Thread.Sleep(sleeptime);
 							}
 						}else
 						{
@@ -1216,9 +1216,9 @@ namespace auctionfinder
 							if (pag>1)
 							{
 									//sleep random time
-									double sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
-									System.Threading.Thread.Sleep(Convert.ToInt32(sleeptime));
+									System.Threading.Thread.Sleep(sleeptime);
 							}
 						}else
 						{
@@ -1247,7 +1247,6 @@ namespace auctionfinder
 			// File.Create truncates an existing file, so the append that follows starts from an
 			// empty file.
 			using (fs = File.Create(f1.dbPath)){}
-			fs.Close();
 			using (fs = new System.IO.FileStream(f1.dbPath, System.IO.FileMode.Append, System.IO.FileAccess.Write))
 			//stream writer
 			using (sw = new StreamWriter(fs))
