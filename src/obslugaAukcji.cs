@@ -56,7 +56,7 @@ namespace auctionfinder
 		 // The search line has to hold a numeric aukcja_id that indexes f1.aukcje. Convert.ToInt16
 		 // throws on text or on values outside the Int16 range.
 		 int sid = Convert.ToInt16(f1.getParamFromLine("aukcja_id",pom));
-		 auction he = (auction) f1.aukcje[sid];		
+		 auction portal = (auction) f1.aukcje[sid];		
 
 		 string stron = f1.getParamFromLine("aukcja_stronicowanie",pom);		 
 		 int pag = 1;
@@ -77,7 +77,7 @@ namespace auctionfinder
 
 
 
-		 if ( he.portal=="allegro.pl"){
+		 if ( portal.portal=="allegro.pl"){
 
 		 //parametry URL
 		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
@@ -111,7 +111,7 @@ namespace auctionfinder
 					foundNewAction = false;
 					// This logs the portal, the phrase and the page number before the page is
 					// fetched or processed.
-					f1.addText(about.jezyk[182]+": "+he.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
+					f1.addText(about.jezyk[182]+": "+portal.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
 
 					// Page 1 was already fetched before the loop, because its content is also
 					// needed for count_all. Later pages fill {page} with the loop counter.
@@ -175,7 +175,7 @@ namespace auctionfinder
 										// portal host and "/" are put in front.
 										zakres_od = aukcja.IndexOf("<h2><a href=\"")+14;
 										link=aukcja.Substring(zakres_od,aukcja.IndexOf("\"",zakres_od)-zakres_od);
-										link="http://"+he.portal+"/"+link;	
+										link="http://"+portal.portal+"/"+link;	
 										// The title is read from the first span after the link.
 										// The search starts from the link position, so an earlier
 										// span cannot be picked up.
@@ -270,7 +270,7 @@ namespace auctionfinder
 												// its id and its portal match an entry in
 												// auctionList. The same id on another portal is
 												// still treated as new.
-												if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+												if (ob.AuctionId==id_aukcji && ob.portal.portal==portal.portal)actionfound=true;
 											}										
 										}else actionfound=true;
 										}else actionfound=true;
@@ -288,7 +288,7 @@ namespace auctionfinder
 												// listings and not every listing seen.
 												ilosc_aukcji++;
 												foundNewAction=true;
-												auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, he,true,time_to_end,purchased_items);
+												auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, portal,true,time_to_end,purchased_items);
 												addAuctionToDB(ao_s);
 											}																			
 										}
@@ -330,7 +330,7 @@ namespace auctionfinder
 						// local file when that file is in use.
 						if  (inPageVar.IndexOf("/blocked/")>=0)
 						{
-							auctionObj ao_s = new auctionObj("blocked", "http://allegro.pl/blocked/", null, about.jezyk[195], "", about.jezyk[196], "", about.jezyk[197], he,true,time_to_end,purchased_items);
+							auctionObj ao_s = new auctionObj("blocked", "http://allegro.pl/blocked/", null, about.jezyk[195], "", about.jezyk[196], "", about.jezyk[197], portal,true,time_to_end,purchased_items);
 							addAuctionToDB(ao_s);						
 							f1.auctionFinderNotify(pom,"Blocked");
 						}
@@ -343,7 +343,7 @@ namespace auctionfinder
 		  			// the page loop starts.
 		  			if  (inPageVar.IndexOf("/blocked/")>=0)
 					{
-						auctionObj ao_s = new auctionObj("blocked", "http://allegro.pl/blocked/", null, about.jezyk[195], "", about.jezyk[196], "", about.jezyk[197], he,true,time_to_end,purchased_items);
+						auctionObj ao_s = new auctionObj("blocked", "http://allegro.pl/blocked/", null, about.jezyk[195], "", about.jezyk[196], "", about.jezyk[197], portal,true,time_to_end,purchased_items);
 						addAuctionToDB(ao_s);						
 						f1.auctionFinderNotify(pom,"Blocked");
 					}
@@ -352,7 +352,7 @@ namespace auctionfinder
 
 		} //if alegro.pl
 
-		 if ( he.portal=="ebay.com")
+		 if ( portal.portal=="ebay.com")
 		 {
 		 //parametry URL
 		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
@@ -376,7 +376,7 @@ namespace auctionfinder
 	
 					//znowu proby aukcji
 					foundNewAction = false;
-					f1.addText(about.jezyk[182]+": "+he.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
+					f1.addText(about.jezyk[182]+": "+portal.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
 
 					if (stro>1)
 					{
@@ -487,7 +487,7 @@ namespace auctionfinder
 										for (int a=0;a<f1.auctionList.Count ;a++		)
 										{
 											ob = (auctionObj) f1.auctionList[a];
-											if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+											if (ob.AuctionId==id_aukcji && ob.portal.portal==portal.portal)actionfound=true;
 										}										
 									}else actionfound=true;
 									}else actionfound=true;
@@ -500,7 +500,7 @@ namespace auctionfinder
 										{										
 											ilosc_aukcji++;
 											foundNewAction=true;
-											auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, he,true,time_to_end,purchased_items);
+											auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, portal,true,time_to_end,purchased_items);
 											addAuctionToDB(ao_s);											
 										}																			
 									}
@@ -537,7 +537,7 @@ namespace auctionfinder
 		} //if ebay.com
 
 
-		 if ( he.portal=="ebay.pl")
+		 if ( portal.portal=="ebay.pl")
 		 {
 		 //parametry URL
 		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
@@ -561,7 +561,7 @@ namespace auctionfinder
 	
 					//znowu proby aukcji
 					foundNewAction = false;
-					f1.addText(about.jezyk[182]+": "+he.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
+					f1.addText(about.jezyk[182]+": "+portal.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
 
 					if (stro>1)
 					{
@@ -666,7 +666,7 @@ namespace auctionfinder
 										for (int a=0;a<f1.auctionList.Count ;a++		)
 										{
 											ob = (auctionObj) f1.auctionList[a];
-											if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+											if (ob.AuctionId==id_aukcji && ob.portal.portal==portal.portal)actionfound=true;
 										}										
 									}else actionfound=true;
 									}else actionfound=true;
@@ -679,7 +679,7 @@ namespace auctionfinder
 										{										
 											ilosc_aukcji++;
 											foundNewAction=true;
-											auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, he,true,time_to_end,purchased_items);
+											auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, portal,true,time_to_end,purchased_items);
 											addAuctionToDB(ao_s);											
 										}																			
 									}
@@ -711,7 +711,7 @@ namespace auctionfinder
 		} //if ebay.pl
 
 
-		 if ( he.portal=="otomoto.pl")
+		 if ( portal.portal=="otomoto.pl")
 		 {
 		//parametry URL
 				string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
@@ -732,7 +732,7 @@ namespace auctionfinder
 						if (f1.flag==1) break;
 						//znowu proby aukcji
 						foundNewAction = false;
-						f1.addText(about.jezyk[182]+": "+he.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
+						f1.addText(about.jezyk[182]+": "+portal.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
 						if (stro>1)
 						{
 							 //parametry URL
@@ -772,7 +772,7 @@ namespace auctionfinder
 										user_id="-";									
 										zakres_od = aukcja.IndexOf("<h3><a href=\"")+14;
 										link=aukcja.Substring(zakres_od,aukcja.IndexOf("\"",zakres_od)-zakres_od);
-										link="http://"+he.portal+"/"+link;
+										link="http://"+portal.portal+"/"+link;
 										// The title starts after the first "> " that follows the
 										// link.
 										zakres_od = aukcja.IndexOf("> ",zakres_od)+2;
@@ -816,7 +816,7 @@ namespace auctionfinder
 											for (int a=0;a<f1.auctionList.Count ;a++		)
 											{
 												ob = (auctionObj) f1.auctionList[a];
-												if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+												if (ob.AuctionId==id_aukcji && ob.portal.portal==portal.portal)actionfound=true;
 											}										
 										}else actionfound=true;
 										}else actionfound=true;
@@ -829,7 +829,7 @@ namespace auctionfinder
 											{										
 												ilosc_aukcji++;
 												foundNewAction=true;
-												auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, he,true,time_to_end,purchased_items);
+												auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, portal,true,time_to_end,purchased_items);
 												addAuctionToDB(ao_s);												
 											}																			
 										}
@@ -862,7 +862,7 @@ namespace auctionfinder
 
 
 
-		 if ( he.portal=="olx.pl")
+		 if ( portal.portal=="olx.pl")
 		 {
 		 //parametry URL
 		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
@@ -889,7 +889,7 @@ namespace auctionfinder
 	
 					//znowu proby aukcji
 					foundNewAction = false;
-					f1.addText(about.jezyk[182]+": "+he.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
+					f1.addText(about.jezyk[182]+": "+portal.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
 
 					if (stro>1)
 					{
@@ -997,7 +997,7 @@ namespace auctionfinder
 											for (int a=0;a<f1.auctionList.Count ;a++		)
 											{
 												ob = (auctionObj) f1.auctionList[a];
-												if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+												if (ob.AuctionId==id_aukcji && ob.portal.portal==portal.portal)actionfound=true;
 											}										
 										}else actionfound=true;
 										}else actionfound=true;
@@ -1008,7 +1008,7 @@ namespace auctionfinder
 											{										
 												ilosc_aukcji++;
 												foundNewAction=true;
-												auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, he,true,time_to_end,purchased_items);
+												auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, portal,true,time_to_end,purchased_items);
 												addAuctionToDB(ao_s);
 											}																			
 										}
@@ -1041,7 +1041,7 @@ namespace auctionfinder
 
 
 
-		 if ( he.portal=="mobile.de")
+		 if ( portal.portal=="mobile.de")
 		 {
 		//parametry URL
 		string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
@@ -1065,7 +1065,7 @@ namespace auctionfinder
 	
 					//znowu proby aukcji
 					foundNewAction = false;
-					f1.addText(about.jezyk[182]+": "+he.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
+					f1.addText(about.jezyk[182]+": "+portal.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
 
 					if (stro>1)
 					{
@@ -1189,7 +1189,7 @@ namespace auctionfinder
 										for (int a=0;a<f1.auctionList.Count ;a++		)
 										{
 											ob = (auctionObj) f1.auctionList[a];
-											if (ob.AuctionId==id_aukcji && ob.portal.portal==he.portal)actionfound=true;
+											if (ob.AuctionId==id_aukcji && ob.portal.portal==portal.portal)actionfound=true;
 										}										
 									}else actionfound=true;
 									}else actionfound=true;
@@ -1200,7 +1200,7 @@ namespace auctionfinder
 										{										
 											ilosc_aukcji++;
 											foundNewAction=true;
-											auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, he,true,time_to_end,purchased_items);
+											auctionObj ao_s = new auctionObj(id_aukcji, link, images, tytul, user_id, cena, cena_z_dostawa, addinfo, portal,true,time_to_end,purchased_items);
 											addAuctionToDB(ao_s);
 										}																			
 									}
