@@ -60,7 +60,7 @@ namespace auctionfinder
 
 		 string stron = f1.getParamFromLine("aukcja_stronicowanie",pom);		 
 		 int pag = 1;
-		 int pai = 0;
+		 int maxNewPerPage = 0;
 		 // The paging setting is either "pages" or "pages,maxNewPerPage", for example "5,3" means
 		 // five pages with at most three new listings taken from each. The check is for a comma at
 		 // index above 0, so a value that starts with a comma takes the else branch and is read
@@ -69,7 +69,7 @@ namespace auctionfinder
 		 {
 			string[] s = stron.Split(new char[]{','});
 			pag =Convert.ToInt16(s[0]);
-			pai =Convert.ToInt16(s[1]);
+			maxNewPerPage =Convert.ToInt16(s[1]);
 		 }else pag = Convert.ToInt16(stron);
 		 // A page count of 0 in the settings means no page limit, so it is turned into 1000, the
 		 // ceiling for the page loop.
@@ -277,11 +277,11 @@ namespace auctionfinder
 
 										if (!actionfound)
 										{
-											// pai caps how many new listings are saved from one
-											// page, and 0 means no cap. ilosc_aukcji is reset at
-											// the top of each page, so the cap applies per page
-											// and not to the whole search.
-											if ((ilosc_aukcji<pai && pai>0)||pai==0)
+											// maxNewPerPage caps how many new listings are saved
+											// from one page, and 0 means no cap. ilosc_aukcji is
+											// reset at the top of each page, so the cap applies per
+											// page and not to the whole search.
+											if ((ilosc_aukcji<maxNewPerPage && maxNewPerPage>0)||maxNewPerPage==0)
 											{										
 												// ilosc_aukcji is counted only for listings that are
 												// actually added, so the per-page cap counts new
@@ -496,7 +496,7 @@ namespace auctionfinder
 										
 									if (!actionfound)
 									{
-										if ((ilosc_aukcji<pai && pai>0)||pai==0)
+										if ((ilosc_aukcji<maxNewPerPage && maxNewPerPage>0)||maxNewPerPage==0)
 										{										
 											ilosc_aukcji++;
 											foundNewAction=true;
@@ -675,7 +675,7 @@ namespace auctionfinder
 										
 									if (!actionfound)
 									{
-										if ((ilosc_aukcji<pai && pai>0)||pai==0)
+										if ((ilosc_aukcji<maxNewPerPage && maxNewPerPage>0)||maxNewPerPage==0)
 										{										
 											ilosc_aukcji++;
 											foundNewAction=true;
@@ -825,7 +825,7 @@ namespace auctionfinder
 					
 										if (!actionfound)
 										{
-											if ((ilosc_aukcji<pai && pai>0)||pai==0)
+											if ((ilosc_aukcji<maxNewPerPage && maxNewPerPage>0)||maxNewPerPage==0)
 											{										
 												ilosc_aukcji++;
 												foundNewAction=true;
@@ -1004,7 +1004,7 @@ namespace auctionfinder
 
 										if (!actionfound)
 										{
-											if ((ilosc_aukcji<pai && pai>0)||pai==0)
+											if ((ilosc_aukcji<maxNewPerPage && maxNewPerPage>0)||maxNewPerPage==0)
 											{										
 												ilosc_aukcji++;
 												foundNewAction=true;
@@ -1196,7 +1196,7 @@ namespace auctionfinder
 
 									if (!actionfound)
 									{
-										if ((ilosc_aukcji<pai && pai>0)||pai==0)
+										if ((ilosc_aukcji<maxNewPerPage && maxNewPerPage>0)||maxNewPerPage==0)
 										{										
 											ilosc_aukcji++;
 											foundNewAction=true;
