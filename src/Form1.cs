@@ -159,17 +159,17 @@ namespace auctionfinder
         /// Called from the search thread after new listings; type is "" or "Blocked". It runs on
         /// the window's own thread.
         /// </summary>
-        public void auctionFinderNotify(string pom, string type)
+        public void auctionFinderNotify(string taskLine, string type)
         {
             if (InvokeRequired)
             {
-                Invoke(new Action<string, string>(auctionFinderNotify), pom, type);
+                Invoke(new Action<string, string>(auctionFinderNotify), taskLine, type);
                 return;
             }
             button10.Text = about.jezyk[225] + " (" + Convert.ToString(visibleElementCount()) + ")";
-            if (type != "") addText(getParamFromLine("etykieta", pom) + ": " + type, false);
+            if (type != "") addText(getParamFromLine("etykieta", taskLine) + ": " + type, false);
 
-            string sound = getParamFromLine("aukcja_dzwiek", pom);
+            string sound = getParamFromLine("aukcja_dzwiek", taskLine);
             if (sound != "")
             {
                 try
@@ -182,7 +182,7 @@ namespace auctionfinder
                 }
             }
 
-            string powiadom = getParamFromLine("aukcja_powiadom", pom);
+            string powiadom = getParamFromLine("aukcja_powiadom", taskLine);
             if (powiadom == "popup" || powiadom == "popup compact") showPopup(powiadom);
         }
 

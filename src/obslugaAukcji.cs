@@ -45,20 +45,20 @@ namespace auctionfinder
 
 
 	/// <summary>
-	/// Runs one saved search, given as a settings line in pom. It branches on the portal of the
-	/// matching auction entry and walks result pages until the page limit is reached, a page has no
-	/// listings, the user stops the search (flag 1), or, on allegro.pl, count_all is passed. The
+	/// Runs one saved search, given as the task's line in taskLine. It branches on the portal of
+	/// the matching auction entry and walks result pages until the page limit is reached, a page has
+	/// no listings, the user stops the search (flag 1), or, on allegro.pl, count_all is reached. The
 	/// parsed values live in instance fields, so one instance holds the state of only one search at
 	/// a time.
 	/// </summary>
-	public void start(string pom)
+	public void start(string taskLine)
 	{
 		 // The search line has to hold a numeric aukcja_id that indexes f1.aukcje. Convert.ToInt16
 		 // throws on text or on values outside the Int16 range.
-		 int sid = Convert.ToInt16(f1.getParamFromLine("aukcja_id",pom));
+		 int sid = Convert.ToInt16(f1.getParamFromLine("aukcja_id",taskLine));
 		 auction portal = (auction) f1.aukcje[sid];		
 
-		 string stron = f1.getParamFromLine("aukcja_stronicowanie",pom);		 
+		 string stron = f1.getParamFromLine("aukcja_stronicowanie",taskLine);		 
 		 int pag = 1;
 		 int maxNewPerPage = 0;
 		 // The paging setting is either "pages" or "pages,maxNewPerPage", for example "5,3" means
@@ -80,11 +80,11 @@ namespace auctionfinder
 		 if ( portal.portal=="allegro.pl"){
 
 		 //parametry URL
-		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
+		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",taskLine);
 		 // Spaces become "+" for the query string. The same value is put in place of both
 		 // {search-phrase} and {user-id}.
 		 search_phrase = search_phrase.Replace(" ","+");
-		 string search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
+		 string search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
 		 //pierwsze zapytanie po strone
 		 f1.addText(search_url,false);		 
 		 string inPageVar = f1.getUrlContent(search_url);
@@ -118,7 +118,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -255,12 +255,12 @@ namespace auctionfinder
 										actionfound=false;
 
 										//check containt
-										if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",pom)))
+										if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",taskLine)))
 										{											
 										// An upper price of 0 means no upper bound. Listings below
 										// the lower bound or above a non-zero upper bound are
 										// marked as found so that they are never added.
-										if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))==0)
+										if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))==0)
 										{
 											//check id action
 											for (int a=0;a<f1.auctionList.Count ;a++		)
@@ -302,7 +302,7 @@ namespace auctionfinder
 							}
 							// The user is notified at most once per page, and only when that page
 							// added at least one new listing.
-							if (foundNewAction)f1.auctionFinderNotify(pom,"");
+							if (foundNewAction)f1.auctionFinderNotify(taskLine,"");
 
 							// Paging stops at page count_all, the last page. Otherwise the
 							// loop waits a random time before the next request. A count_all that
@@ -314,7 +314,7 @@ namespace auctionfinder
 							}else
 							{
 									//sleep random time
-									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",taskLine)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",taskLine)));
 									f1.addText(about.jezyk[181]+": "+Convert.ToString(sleeptime)+" "+about.jezyk[38],false);
 									System.Threading.Thread.Sleep(sleeptime);
 							}
@@ -332,7 +332,7 @@ namespace auctionfinder
 						{
 							auctionObj ao_s = new auctionObj("blocked", "http://allegro.pl/blocked/", null, about.jezyk[195], "", about.jezyk[196], "", about.jezyk[197], portal,true,time_to_end,purchased_items);
 							addAuctionToDB(ao_s);						
-							f1.auctionFinderNotify(pom,"Blocked");
+							f1.auctionFinderNotify(taskLine,"Blocked");
 						}
 					}
 					
@@ -345,7 +345,7 @@ namespace auctionfinder
 					{
 						auctionObj ao_s = new auctionObj("blocked", "http://allegro.pl/blocked/", null, about.jezyk[195], "", about.jezyk[196], "", about.jezyk[197], portal,true,time_to_end,purchased_items);
 						addAuctionToDB(ao_s);						
-						f1.auctionFinderNotify(pom,"Blocked");
+						f1.auctionFinderNotify(taskLine,"Blocked");
 					}
 		 }
 
@@ -355,9 +355,9 @@ namespace auctionfinder
 		 if ( portal.portal=="ebay.com")
 		 {
 		 //parametry URL
-		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
+		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",taskLine);
 		 search_phrase = search_phrase.Replace(" ","+");
-		 string search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
+		 string search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
 		 //pierwsze zapytanie po strone
 		 f1.addText(search_url,false);		 
 		 string inPageVar = f1.getUrlContent(search_url);
@@ -381,7 +381,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -479,9 +479,9 @@ namespace auctionfinder
 
 
 									//check containt
-									if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",pom)))
+									if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",taskLine)))
 									{											
-									if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))==0)
+									if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))==0)
 									{
 										//check id action
 										for (int a=0;a<f1.auctionList.Count ;a++		)
@@ -512,7 +512,7 @@ namespace auctionfinder
 								
 								
 							}
-							if (foundNewAction)f1.auctionFinderNotify(pom,"");
+							if (foundNewAction)f1.auctionFinderNotify(taskLine,"");
 
 							// Here the wait between pages happens only when more than one page is
 							// allowed. Paging ends at the page limit, on the stop flag, or on a
@@ -520,7 +520,7 @@ namespace auctionfinder
 							if (pag>1)
 							{
 									//sleep random time
-									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",taskLine)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",taskLine)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
 									System.Threading.Thread.Sleep(sleeptime);
 							}
@@ -540,9 +540,9 @@ namespace auctionfinder
 		 if ( portal.portal=="ebay.pl")
 		 {
 		 //parametry URL
-		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
+		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",taskLine);
 		 search_phrase = search_phrase.Replace(" ","+");
-		 string search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
+		 string search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
 		 //pierwsze zapytanie po strone
 		 f1.addText(search_url,false);		 
 		 string inPageVar = f1.getUrlContent(search_url);
@@ -566,7 +566,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -658,9 +658,9 @@ namespace auctionfinder
 
 
 									//check containt
-									if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",pom)))
+									if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",taskLine)))
 									{											
-									if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))==0)
+									if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))==0)
 									{
 										//check id action
 										for (int a=0;a<f1.auctionList.Count ;a++		)
@@ -691,12 +691,12 @@ namespace auctionfinder
 								
 								
 							}
-							if (foundNewAction)f1.auctionFinderNotify(pom,"");
+							if (foundNewAction)f1.auctionFinderNotify(taskLine,"");
 
 							if (pag>1)
 							{
 									//sleep random time
-									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",taskLine)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",taskLine)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
 									System.Threading.Thread.Sleep(sleeptime);
 							}
@@ -714,9 +714,9 @@ namespace auctionfinder
 		 if ( portal.portal=="otomoto.pl")
 		 {
 		//parametry URL
-				string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
+				string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",taskLine);
 				search_phrase = search_phrase.Replace(" ","+");
-				string search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
+				string search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
 				f1.addText(search_url,false);		 
 				string inPageVar = f1.getUrlContent(search_url);
 
@@ -736,7 +736,7 @@ namespace auctionfinder
 						if (stro>1)
 						{
 							 //parametry URL
-							 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
+							 search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 							 //zapytanie po strone
 							 inPageVar = f1.getUrlContent(search_url);		 
 							 f1.addText(search_url,false);		 
@@ -808,9 +808,9 @@ namespace auctionfinder
 
 
 										//check containt
-										if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",pom)))
+										if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",taskLine)))
 										{											
-										if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))==0)
+										if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))==0)
 										{
 											//check id action
 											for (int a=0;a<f1.auctionList.Count ;a++		)
@@ -839,12 +839,12 @@ namespace auctionfinder
 										f1.addText("Parse auction error: "+e.ToString()+" | "+aukcja,true);
 									}		
 								}
-								if (foundNewAction)f1.auctionFinderNotify(pom,"");
+								if (foundNewAction)f1.auctionFinderNotify(taskLine,"");
 
 								if (pag>1)
 								{
 										//sleep random time
-										int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+										int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",taskLine)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",taskLine)));
 										f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
 										System.Threading.Thread.Sleep(sleeptime);
 								}
@@ -865,9 +865,9 @@ namespace auctionfinder
 		 if ( portal.portal=="olx.pl")
 		 {
 		 //parametry URL
-		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
+		 string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",taskLine);
 		 search_phrase = search_phrase.Replace(" ","+");
-		 string search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
+		 string search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
 		 //pierwsze zapytanie po strone
 
 		 f1.addText(search_url,false);		 
@@ -894,7 +894,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -989,9 +989,9 @@ namespace auctionfinder
 										actionfound=false;
 
 										//check containt
-										if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",pom)))
+										if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",taskLine)))
 										{											
-										if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))==0)
+										if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))==0)
 										{
 											//check id action
 											for (int a=0;a<f1.auctionList.Count ;a++		)
@@ -1020,12 +1020,12 @@ namespace auctionfinder
 								}
 								
 							}
-							if (foundNewAction)f1.auctionFinderNotify(pom,"");
+							if (foundNewAction)f1.auctionFinderNotify(taskLine,"");
 
 							if (pag>1)
 							{
 									//sleep random time
-									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",taskLine)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",taskLine)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
 									System.Threading.Thread.Sleep(sleeptime);
 							}
@@ -1044,9 +1044,9 @@ namespace auctionfinder
 		 if ( portal.portal=="mobile.de")
 		 {
 		//parametry URL
-		string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",pom);
+		string search_phrase= f1.getParamFromLine("aukcja_szukana_fraza",taskLine);
 		search_phrase = search_phrase.Replace(" ","+");
-		string search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
+		string search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}","1"); 
 		//pierwsze zapytanie po strone
 		f1.addText(search_url,false);		 
 		string inPageVar = f1.getUrlContent(search_url);
@@ -1070,7 +1070,7 @@ namespace auctionfinder
 					if (stro>1)
 					{
 						 //parametry URL
-						 search_url = f1.getParamFromLine("aukcja_url",pom).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
+						 search_url = f1.getParamFromLine("aukcja_url",taskLine).Replace("{search-phrase}",search_phrase).Replace("{user-id}",search_phrase).Replace("{page}",Convert.ToString(stro));
 						 //zapytanie po strone
 						 inPageVar = f1.getUrlContent(search_url);		 
 						 f1.addText(search_url,false);		 
@@ -1181,9 +1181,9 @@ namespace auctionfinder
 									
 									actionfound=false;
 									//check containt
-									if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",pom)))
+									if (cena2>=Convert.ToDouble(f1.getParamFromLine("aukcja_cenaod",taskLine)))
 									{											
-									if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",pom))==0)
+									if (cena2<=Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))||Convert.ToDouble(f1.getParamFromLine("aukcja_cenado",taskLine))==0)
 									{
 										//check id action
 										for (int a=0;a<f1.auctionList.Count ;a++		)
@@ -1211,12 +1211,12 @@ namespace auctionfinder
 								}									
 								
 							}
-							if (foundNewAction)f1.auctionFinderNotify(pom,"");
+							if (foundNewAction)f1.auctionFinderNotify(taskLine,"");
 
 							if (pag>1)
 							{
 									//sleep random time
-									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",pom)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",pom)));
+									int sleeptime = f1.ranWait.Next(Convert.ToInt32(f1.getParamFromLine("aukcja_czas_od",taskLine)),Convert.ToInt32(f1.getParamFromLine("aukcja_czas_do",taskLine)));
 									f1.addText(about.jezyk[181]+": "+sleeptime+" "+about.jezyk[38],false);
 									System.Threading.Thread.Sleep(sleeptime);
 							}
