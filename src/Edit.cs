@@ -50,12 +50,12 @@ namespace auctionfinder
             
         while (txt.IndexOf("</", start) > 0)
             {
-                int ss = txt.IndexOf("</", start);
-                int ee = txt.IndexOf(">", ss);
-                if (ee < 0) ee = txt.Length - 1;
-                richTextBox1.AppendText(txt.Substring(start, ee + 1 - start) + "\n");
+                int closeTagStart = txt.IndexOf("</", start);
+                int closeTagEnd = txt.IndexOf(">", closeTagStart);
+                if (closeTagEnd < 0) closeTagEnd = txt.Length - 1;
+                richTextBox1.AppendText(txt.Substring(start, closeTagEnd + 1 - start) + "\n");
 
-                start = ee + 1;
+                start = closeTagEnd + 1;
             }
         }
 
@@ -126,17 +126,17 @@ namespace auctionfinder
 
         private void uiButton2_Click(object sender, EventArgs e)
         {
-            string zmiennaA = "";
+            string taskLine = "";
 
             // Empty lines, such as the one after the newline that convertToEdit ends every line
             // with, are skipped. Lines are joined back with no separator.
             for (int i = 0; i < richTextBox1.Lines.Length; i++)
             {
                 if(richTextBox1.Lines[i]!="")
-                zmiennaA += richTextBox1.Lines[i];
+                taskLine += richTextBox1.Lines[i];
             }
 
-            operacja o = new operacja(zmiennaA);
+            operacja o = new operacja(taskLine);
 
             // The list entry selected when the dialog opened must still be selected. The same
             // index keeps the task list and the list box item in step.
@@ -146,9 +146,9 @@ namespace auctionfinder
         }
 
         /// <summary>
-        /// Character 27 is Escape; it closes without saving.
+        /// Escape closes without saving.
         /// </summary>
-        private void richTextBox1_KeyPress(object sender, KeyPressEventArgs e){if (e.KeyChar == 27){this.Close();}}
+        private void richTextBox1_KeyPress(object sender, KeyPressEventArgs e){if (e.KeyChar == (char)Keys.Escape){this.Close();}}
 
         private void Edit_Load(object sender, EventArgs e)
         {
