@@ -34,7 +34,7 @@ namespace auctionfinder
         /// <summary>
         /// 1 stops the searching.
         /// </summary>
-        public int flag;
+        public int stopFlag;
         public Random ranWait = new Random();
 
         public obslugaAukcji AuctionHandler;
@@ -239,19 +239,19 @@ namespace auctionfinder
         }
 
         /// <summary>
-        /// Each task in turn, round after round, until Stop sets flag to 1.
+        /// Each task in turn, round after round, until Stop sets stopFlag to 1.
         /// </summary>
         private void runTasks()
         {
             int searches = 0;
-            while (flag != 1 && _OPERACJE_.Count > 0)
+            while (stopFlag != 1 && _OPERACJE_.Count > 0)
             {
-                for (int i = 0; i < _OPERACJE_.Count && flag != 1; i++)
+                for (int i = 0; i < _OPERACJE_.Count && stopFlag != 1; i++)
                 {
                     if (!about.PRO && searches >= about.limitperRun)
                     {
                         addText(String.Format(about.jezyk[250], about.limitperRun), false);
-                        flag = 1;
+                        stopFlag = 1;
                         break;
                     }
                     searches++;
@@ -306,7 +306,7 @@ namespace auctionfinder
         private void button4_Click(object sender, EventArgs e)
         {
             if (searchThread != null && searchThread.IsAlive) return;
-            flag = 0;
+            stopFlag = 0;
             searchThread = new Thread(runTasks);
             searchThread.IsBackground = true;
             searchThread.Start();
@@ -314,7 +314,7 @@ namespace auctionfinder
 
         private void button5_Click(object sender, EventArgs e)
         {
-            flag = 1;
+            stopFlag = 1;
         }
 
         private void button10_Click(object sender, EventArgs e)
@@ -324,7 +324,7 @@ namespace auctionfinder
 
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
-            flag = 1;
+            stopFlag = 1;
             string[] lines = new string[_OPERACJE_.Count];
             for (int i = 0; i < lines.Length; i++) lines[i] = ((operacja)_OPERACJE_[i]).getLine();
             File.WriteAllLines(tasksPath, lines);

@@ -47,9 +47,9 @@ namespace auctionfinder
 	/// <summary>
 	/// Runs one saved search, given as the task's line in taskLine. It branches on the portal of
 	/// the matching auction entry and walks result pages until the page limit is reached, a page has
-	/// no listings, the user stops the search (flag 1), or, on allegro.pl, count_all is reached. The
-	/// parsed values live in instance fields, so one instance holds the state of only one search at
-	/// a time.
+	/// no listings, the user stops the search (stopFlag 1), or, on allegro.pl, count_all is reached.
+	/// The parsed values live in instance fields, so one instance holds the state of only one search
+	/// at a time.
 	/// </summary>
 	public void start(string taskLine)
 	{
@@ -105,7 +105,7 @@ namespace auctionfinder
 					ilosc_aukcji=0;
 	
 					//jesli aktywny wyszukiwacz wylaczony
-					if (f1.flag==1) break;
+					if (f1.stopFlag==1) break;
 	
 					//znowu proby aukcji
 					foundNewAction = false;
@@ -372,7 +372,7 @@ namespace auctionfinder
 					ilosc_aukcji=0;
 	
 					//jesli aktywny wyszukiwacz wylaczony
-					if (f1.flag==1) break;
+					if (f1.stopFlag==1) break;
 	
 					//znowu proby aukcji
 					foundNewAction = false;
@@ -557,7 +557,7 @@ namespace auctionfinder
 					ilosc_aukcji=0;
 	
 					//jesli aktywny wyszukiwacz wylaczony
-					if (f1.flag==1) break;
+					if (f1.stopFlag==1) break;
 	
 					//znowu proby aukcji
 					foundNewAction = false;
@@ -729,7 +729,7 @@ namespace auctionfinder
 					{		 
 						ilosc_aukcji=0;
 						//jesli aktywny wyszukiwacz wylaczony
-						if (f1.flag==1) break;
+						if (f1.stopFlag==1) break;
 						//znowu proby aukcji
 						foundNewAction = false;
 						f1.addText(about.jezyk[182]+": "+portal.portal+" > "+search_phrase+" > "+Convert.ToString(stro),false);
@@ -885,7 +885,7 @@ namespace auctionfinder
 					ilosc_aukcji=0;
 	
 					//jesli aktywny wyszukiwacz wylaczony
-					if (f1.flag==1) break;
+					if (f1.stopFlag==1) break;
 	
 					//znowu proby aukcji
 					foundNewAction = false;
@@ -1061,7 +1061,7 @@ namespace auctionfinder
 					ilosc_aukcji=0;
 	
 					//jesli aktywny wyszukiwacz wylaczony
-					if (f1.flag==1) break;
+					if (f1.stopFlag==1) break;
 	
 					//znowu proby aukcji
 					foundNewAction = false;
