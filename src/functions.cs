@@ -13,23 +13,23 @@ namespace auctionfinder
 
         public string KryptPass(string txt)
         {
-            string zmienna;
-            string zmienna_zwr;
+            string codes;
+            string result;
             if (txt != "")
             {
-                zmienna = "";
-                zmienna_zwr = "";
+                codes = "";
+                result = "";
                 for (int n = txt.Length - 1; n >= 0; n--)
                 {
-                    zmienna += Convert.ToString((int)(txt[n]));
-                    zmienna += "*";
+                    codes += Convert.ToString((int)(txt[n]));
+                    codes += "*";
                 }
-                for (int n = zmienna.Length - 1; n >= 0; n--)
+                for (int n = codes.Length - 1; n >= 0; n--)
                 {
-                    zmienna_zwr += Convert.ToString((int)(zmienna[n]));
-                    zmienna_zwr += "-";
+                    result += Convert.ToString((int)(codes[n]));
+                    result += "-";
                 }
-                return zmienna_zwr;
+                return result;
             }
             else
                 return txt;
@@ -37,8 +37,8 @@ namespace auctionfinder
 
         public string DekryptPass(string txt)
         {
-            string zmienna;
-            string zmienna_zwr;
+            string codes;
+            string result;
             int start;
             int idx;
             char tchar;
@@ -46,25 +46,25 @@ namespace auctionfinder
             {
                 start = 0;
                 idx = txt.IndexOf("-", start);
-                zmienna = "";
-                zmienna_zwr = "";
+                codes = "";
+                result = "";
                 while (idx > 0)
                 {
                     tchar = (char)Convert.ToInt16(txt.Substring(start, idx - start));
-                    zmienna = tchar + zmienna;
+                    codes = tchar + codes;
                     start = idx + 1;
                     idx = txt.IndexOf("-", start);
                 }
                 start = 0;
-                idx = zmienna.IndexOf("*", start);
+                idx = codes.IndexOf("*", start);
                 while (idx > 0)
                 {
-                    tchar = (char)Convert.ToInt16(zmienna.Substring(start, idx - start));
-                    zmienna_zwr = tchar + zmienna_zwr;
+                    tchar = (char)Convert.ToInt16(codes.Substring(start, idx - start));
+                    result = tchar + result;
                     start = idx + 1;
-                    idx = zmienna.IndexOf("*", start);
+                    idx = codes.IndexOf("*", start);
                 }
-                return zmienna_zwr;
+                return result;
             }
             else
                 return txt;
