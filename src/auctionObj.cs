@@ -9,7 +9,6 @@ namespace auctionfinder
 		                   string cena, string cena_z_dostawa, string addinfo, auction portal, bool visible, 
 		                   string time_to_end, string purchased_items) 
 		{
-			this.photos = new ArrayList();
 			this.AuctionId = id_aukcji;
 			this.Link = link;
 			this.photos = photos;
